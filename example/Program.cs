@@ -1,6 +1,5 @@
 using System;
 using System.Reflection;
-using UnityEngine;
 
 public static class Program
 {
@@ -18,7 +17,7 @@ public static class Program
         manager.ShowInterstitial();
         manager.ShowAdmobRewardedAd();
         manager.ShowRewardedUnityVideo();
-        Console.WriteLine("SGLIB_COINS after the reward: " + PlayerPrefs.GetInt("SGLIB_COINS"));
+        Console.WriteLine("Coins after the reward: " + TemplateHelpers.GetCoins());
         TemplateHelpers.SetRemoveAdsValue(1);
         manager.ShowInterstitial();
         manager.HideBanner();

@@ -71,6 +71,10 @@ public class AdManager : MonoBehaviour
     private void RequestInterstitial()
     {
         string adUnitId = m_interstialid;
+        if (this.interstitial != null)
+        {
+            this.interstitial.Destroy();
+        }
         this.interstitial = new InterstitialAd(adUnitId);
         AdRequest request = new AdRequest.Builder().Build();
         this.interstitial.LoadAd(request);
@@ -145,13 +149,13 @@ public class AdManager : MonoBehaviour
             // Reward with a random int value from 50 - 500
             int coins = 0;
 
-            if (PlayerPrefs.HasKey("SGLIB_COINS"))
-                coins = PlayerPrefs.GetInt("SGLIB_COINS");
+            if (PlayerPrefs.HasKey("COINS"))
+                coins = PlayerPrefs.GetInt("COINS");
 
             // Random.Range with int arguments excludes the upper bound, so the reward is 50 to 499
             // coins, added to the stored total, which starts at 0 when no key exists yet.
             coins += UnityEngine.Random.Range(50, 500);
-            PlayerPrefs.SetInt("SGLIB_COINS", coins);
+            PlayerPrefs.SetInt("COINS", coins);
         }
         else if (result == ShowResult.Skipped)
         {

@@ -70,6 +70,12 @@ namespace GoogleMobileAds.Api
             Debug.Log("Interstitial shown: " + adUnitId);
             loaded = false;
         }
+
+        public void Destroy()
+        {
+            Debug.Log("Interstitial destroyed: " + adUnitId);
+            loaded = false;
+        }
     }
 
     public class RewardBasedVideoAd

@@ -88,15 +88,15 @@ public class AdManagerTests
     [Fact]
     public void FinishedUnityVideoAddsFiftyTo499Coins()
     {
-        PlayerPrefs.SetInt("SGLIB_COINS", 100);
+        PlayerPrefs.SetInt("COINS", 100);
         StartAdManager().ShowRewardedUnityVideo();
-        Assert.InRange(PlayerPrefs.GetInt("SGLIB_COINS"), 150, 599);
+        Assert.InRange(TemplateHelpers.GetCoins(), 150, 599);
     }
 
     [Fact]
     public void FailedUnityVideoGrantsNothing()
     {
-        PlayerPrefs.SetInt("SGLIB_COINS", 100);
+        PlayerPrefs.SetInt("COINS", 100);
         AdManager manager = StartAdManager();
         Advertisement.isSupported = false;
         try
@@ -107,7 +107,7 @@ public class AdManagerTests
         {
             Advertisement.isSupported = true;
         }
-        Assert.Equal(100, PlayerPrefs.GetInt("SGLIB_COINS"));
+        Assert.Equal(100, TemplateHelpers.GetCoins());
     }
 
     [Fact]
