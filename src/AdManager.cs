@@ -39,8 +39,8 @@ public class AdManager : MonoBehaviour
         // Get singleton reward based video ad reference.
         this.rewardBasedVideo = RewardBasedVideoAd.Instance;
         string adUnitId = m_rewardedid;
-        AdRequest request1 = new AdRequest.Builder().Build();
-        this.rewardBasedVideo.LoadAd(request1, adUnitId);
+        AdRequest request = new AdRequest.Builder().Build();
+        this.rewardBasedVideo.LoadAd(request, adUnitId);
     }
     private void RequestBanner()
     {
