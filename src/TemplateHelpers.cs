@@ -104,7 +104,7 @@ public class TemplateHelpers
     public static void SetButtonNumber(int number)
     {
         Debug.Log(number);
-        int num = PlayerPrefs.GetInt("BN", 1); ;
+        int num = PlayerPrefs.GetInt("BN", 1);
         // Only raises the stored value, so the highest number ever passed is kept; the default is
         // 1.
         if(number>num)
